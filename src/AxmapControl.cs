@@ -10,7 +10,6 @@ using KERNELLib;
 public class AxmapControl : AxHost
 {
     private mapControl ocx;
-    private AxmapControlEventMulticaster eventMulticaster;
     private AxHost.ConnectionPointCookie cookie;
 
     public AxmapControl() : base(typeof(mapControlClass).GUID.ToString())
@@ -36,8 +35,7 @@ public class AxmapControl : AxHost
 
     protected override void CreateSink()
     {
-        this.eventMulticaster = new AxmapControlEventMulticaster(this);
-        this.cookie = new AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(IMapControlEvents));
+        this.cookie = new AxHost.ConnectionPointCookie(this.ocx, new AxmapControlEventMulticaster(this), typeof(IMapControlEvents));
     }
 
     protected override void DetachSink()
