@@ -180,8 +180,8 @@ public class IMapControlEvents_OnPopupMenuCommandEvent
 public class IMapControlEvents_OnMouseActionEvent
 {
     public mapControl mapControl;
-    public KERNELLib.EMouseAction action;
-    public KERNELLib.EPressedButton button;
+    public EMouseAction action;
+    public EPressedButton button;
     public bool fShiftKeyPressed;
     public bool fCtrlKeyPressed;
     public bool fAltKeyPressed;
@@ -190,7 +190,7 @@ public class IMapControlEvents_OnMouseActionEvent
     public int y;
     public bool fContinue;
 
-    public IMapControlEvents_OnMouseActionEvent(mapControl mapControl, KERNELLib.EMouseAction action, KERNELLib.EPressedButton button, bool fShiftKeyPressed, bool fCtrlKeyPressed, bool fAltKeyPressed, bool fBeforeInteractors, int x, int y, bool fContinue)
+    public IMapControlEvents_OnMouseActionEvent(mapControl mapControl, EMouseAction action, EPressedButton button, bool fShiftKeyPressed, bool fCtrlKeyPressed, bool fAltKeyPressed, bool fBeforeInteractors, int x, int y, bool fContinue)
     {
         this.mapControl = mapControl;
         this.action = action;
@@ -297,7 +297,7 @@ public class AxmapControlEventMulticaster : IMapControlEvents
         this.parent.RaiseOnOnPopupMenuCommand(this.parent, e);
     }
 
-    public virtual void OnMouseAction(mapControl mapControl, KERNELLib.EMouseAction action, KERNELLib.EPressedButton button, bool fShiftKeyPressed, bool fCtrlKeyPressed, bool fAltKeyPressed, bool fBeforeInteractors, int x, int y, ref bool fContinue)
+    public virtual void OnMouseAction(mapControl mapControl, EMouseAction action, EPressedButton button, bool fShiftKeyPressed, bool fCtrlKeyPressed, bool fAltKeyPressed, bool fBeforeInteractors, int x, int y, ref bool fContinue)
     {
         IMapControlEvents_OnMouseActionEvent e = new IMapControlEvents_OnMouseActionEvent(mapControl, action, button, fShiftKeyPressed, fCtrlKeyPressed, fAltKeyPressed, fBeforeInteractors, x, y, fContinue);
         this.parent.RaiseOnOnMouseAction(this.parent, e);
@@ -307,25 +307,25 @@ public class AxmapControlEventMulticaster : IMapControlEvents
     }
 }
 
-public delegate void IMapControlEvents_OnBeginPaintEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnBeginPaintEvent e);
+public delegate void IMapControlEvents_OnBeginPaintEventHandler(object sender, IMapControlEvents_OnBeginPaintEvent e);
 
-public delegate void IMapControlEvents_OnContinuePaintEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnContinuePaintEvent e);
+public delegate void IMapControlEvents_OnContinuePaintEventHandler(object sender, IMapControlEvents_OnContinuePaintEvent e);
 
-public delegate void IMapControlEvents_OnEndPaintEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnEndPaintEvent e);
+public delegate void IMapControlEvents_OnEndPaintEventHandler(object sender, IMapControlEvents_OnEndPaintEvent e);
 
-public delegate void IMapControlEvents_OnLayerInsertedEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnLayerInsertedEvent e);
+public delegate void IMapControlEvents_OnLayerInsertedEventHandler(object sender, IMapControlEvents_OnLayerInsertedEvent e);
 
-public delegate void IMapControlEvents_OnLayerRemovedEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnLayerRemovedEvent e);
+public delegate void IMapControlEvents_OnLayerRemovedEventHandler(object sender, IMapControlEvents_OnLayerRemovedEvent e);
 
-public delegate void IMapControlEvents_OnLogicalRectChangedEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnLogicalRectChangedEvent e);
+public delegate void IMapControlEvents_OnLogicalRectChangedEventHandler(object sender, IMapControlEvents_OnLogicalRectChangedEvent e);
 
-public delegate void IMapControlEvents_OnMouseActionEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnMouseActionEvent e);
+public delegate void IMapControlEvents_OnMouseActionEventHandler(object sender, IMapControlEvents_OnMouseActionEvent e);
 
-public delegate void IMapControlEvents_OnNavigationChangedEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnNavigationChangedEvent e);
+public delegate void IMapControlEvents_OnNavigationChangedEventHandler(object sender, IMapControlEvents_OnNavigationChangedEvent e);
 
-public delegate void IMapControlEvents_OnNextLayerPaintEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnNextLayerPaintEvent e);
+public delegate void IMapControlEvents_OnNextLayerPaintEventHandler(object sender, IMapControlEvents_OnNextLayerPaintEvent e);
 
-public delegate void IMapControlEvents_OnPopupMenuCommandEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnPopupMenuCommandEvent e);
+public delegate void IMapControlEvents_OnPopupMenuCommandEventHandler(object sender, IMapControlEvents_OnPopupMenuCommandEvent e);
 
-public delegate void IMapControlEvents_OnPopupMenuCreatedEventHandler(object sender, AxKERNELLib.IMapControlEvents_OnPopupMenuCreatedEvent e);
+public delegate void IMapControlEvents_OnPopupMenuCreatedEventHandler(object sender, IMapControlEvents_OnPopupMenuCreatedEvent e);
 }
